@@ -95,8 +95,9 @@ namespace CallaZa
             sinFir = new double[length];
             for (int i = 0; i < length; i++)
             {
-                cosFir[i] = Math.Cos(2 * Math.PI * centre * i / clock);
-                sinFir[i] = Math.Sin(2 * Math.PI * centre * i / clock);
+                double phase = 2 * Math.PI * centre * i / clock;
+                cosFir[i] = Math.Cos(phase);
+                sinFir[i] = Math.Sin(phase);
             }
         }
 
