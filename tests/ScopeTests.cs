@@ -41,6 +41,12 @@ namespace Tests
             Assert.Equal(4e6, info.Protocol.ClockFreq);
             Assert.Equal(1, info.SADongleParameter.SABaseParameter.SweepTime, 12);
 
+            // A short time base after the long-pulse capture is back to one group.
+            info.SADongleParameter.Scope.TimeBase = 8e-6;
+            TRFDongleFunction.CalculateScopeProtocolParam(info);
+            Assert.Equal(1, info.Protocol.Group);
+            Assert.Equal(2880 * 8, info.SADongleParameter.FFTCaculationPoints);
+
             info = Scope(0.5);
             TRFDongleFunction.CalculateScopeProtocolParam(info);
             Assert.Equal(2, info.SADongleParameter.Scope.ScopeBand);
@@ -136,6 +142,14 @@ namespace Tests
             Assert.Equal(800, info.SADongleParameter.Figure.EndPosition);
             Assert.Equal(400, info.Protocol.CsiWidth);
             Assert.Equal(new[] { "1.5us-1.64ms" }, info.SADongleParameter.Scope.LowbandDeviationRange);
+
+            // Below 1 GHz the clock is derived from the centre on each call, not divided again.
+            info = Scope(100e-6);
+            info.SADongleParameter.SABaseParameter.CenterFreq = 500000000;
+            info.SADongleParameter.Scope.LowbandClockParaIndex = 1;
+            TRFDongleFunction.CalculateLowLowBandScopeProtocolParam(info);
+            TRFDongleFunction.CalculateLowLowBandScopeProtocolParam(info);
+            Assert.Equal(4e5, info.Protocol.ClockFreq);
 
             info = Scope(100e-6);
             info.SADongleParameter.SABaseParameter.CenterFreq = 10000000000;

@@ -4,8 +4,8 @@
  * make_bw_filter. Each picks a clock, counts samples as clock × TimeBase × 10, shrinks that count
  * by a power-of-two Scale for display, derives CsiWidth from a widened count divided by 8, then
  * derives SyncInterval and MainInterval. Longer captures switch to fixed 8-wide, 500-group
- * settings. WorkingMode bits are only ever ORed in, and CsiHeight and sometimes Protocol.Group are
- * read as previously left, so the object carries state between calls.
+ * settings. WorkingMode bits are only ever ORed in, and CsiHeight is read as previously left, so
+ * the object carries state between calls.
  */
 using System;
 
@@ -45,6 +45,7 @@ namespace CallaZa
             {
                 _TRFDongleInfo.SADongleParameter.Scope.ScopeBand = 0;           //常规测量单频,间隔8uS
                 _TRFDongleInfo.SADongleParameter.Scope.Group = 1;             //1组
+                _TRFDongleInfo.Protocol.Group = 1;
 
                 // This method never clears bit 21, so once set it persists through later calls
                 // with larger time bases.
@@ -88,8 +89,8 @@ namespace CallaZa
                         iNum = 2 * iNum;
                     }
                     _TRFDongleInfo.Protocol.CsiWidth = Convert.ToUInt16((iNum / 8) + ((iNum % 8) == 0 ? 0 : 1));
-                    // FFTCaculationPoints reads CsiHeight and Protocol.Group as they already
-                    // stand; this branch sets neither of them.
+                    // FFTCaculationPoints reads CsiHeight as it already stands; this branch
+                    // does not set it.
                     _TRFDongleInfo.SADongleParameter.FFTCaculationPoints = _TRFDongleInfo.Protocol.CsiWidth * _TRFDongleInfo.Protocol.CsiHeight * _TRFDongleInfo.Protocol.Group;
                 }
                 else if (_TRFDongleInfo.SADongleParameter.Scope.TimeBase <= 0.0034)
@@ -382,14 +383,13 @@ namespace CallaZa
             {
                 _TRFDongleInfo.SADongleParameter.Scope.zeroSpanCal = 10;
             }
-            // Only at 1 GHz or more does the method set bit 0x40 and derive ClockFreq as four
-            // times CenterFreq/1000; below that, ClockFreq keeps the value it arrived with and is
-            // still divided by d further down.
+            // Only at 1 GHz or more does the method set bit 0x40; ClockFreq is derived on every
+            // call as four times CenterFreq/1000 and divided by d further down.
             if (_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq >= 1000000000)//f902
             {
                 _TRFDongleInfo.Protocol.WorkingMode |= (0x40);
-                _TRFDongleInfo.Protocol.ClockFreq = (1d * Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq) / 1000 * 4);
             }
+            _TRFDongleInfo.Protocol.ClockFreq = (1d * Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq) / 1000 * 4);
             _TRFDongleInfo.SADongleParameter.Scope.ScopeBand = 0;          //zero span, stable F
 
             _TRFDongleInfo.SADongleParameter.Scope.Sample = 1;
@@ -405,8 +405,8 @@ namespace CallaZa
             // clock set later. Example: CenterFreq 2 GHz, index 1: clock 8 MHz, d 5, TimeBase 100
             // µs gives 8e6 × 20e-6 × 10 = 1600.
             int iNum = Convert.ToInt32(Math.Ceiling(_TRFDongleInfo.Protocol.ClockFreq * (_TRFDongleInfo.SADongleParameter.Scope.TimeBase / (4 * _TRFDongleInfo.SADongleParameter.Scope.LowbandClockParaIndex + 1)) * 10));
-            // Deviation is CenterFreq/1000 divided by d, so at 1 GHz or more the divided ClockFreq
-            // is four times it: 2e6/5 = 400000 and 1.6 MHz in the example.
+            // Deviation is CenterFreq/1000 divided by d, so the divided ClockFreq is four times
+            // it: 2e6/5 = 400000 and 1.6 MHz in the example.
             _TRFDongleInfo.SADongleParameter.Scope.Deviation = Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq / 1000);//khz
             _TRFDongleInfo.SADongleParameter.Scope.Deviation = (_TRFDongleInfo.SADongleParameter.Scope.Deviation) / (4 * _TRFDongleInfo.SADongleParameter.Scope.LowbandClockParaIndex + 1);
             // DemodMode 4 sets a display range of Deviation/4000 either side of zero, ±100 for a
