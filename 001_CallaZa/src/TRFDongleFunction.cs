@@ -18,16 +18,19 @@ namespace CallaZa
     {
         /// <summary>
         /// Loads comma-separated calibration values so that line N of the file fills row N-1 of
-        /// calData, with one column per calFreqRef entry.
+        /// calData, with one column per calFreqRef entry, and returns whether the whole file was
+        /// read.
         /// </summary>
-        public static void readToCalibrationData(string filePath)
+        public static bool readToCalibrationData(string filePath)
         {
             // Any exception, such as a missing file, an unparsable number or more lines than
-            // calData has rows, ends loading silently, and rows already parsed keep their values.
+            // calData has rows, ends loading and returns false, and rows already parsed keep their
+            // values; the file is closed either way.
+            System.IO.StreamReader reader = null;
             try
             {
                 int row = 0;
-                System.IO.StreamReader reader = new System.IO.StreamReader(filePath);
+                reader = new System.IO.StreamReader(filePath);
                 do
                 {
                     string str = reader.ReadLine();
@@ -44,13 +47,17 @@ namespace CallaZa
                     row++;
                 }
                 while (!reader.EndOfStream);
-                reader.Close();
             }
             catch (Exception)
             {
-
+                return false;
             }
-
+            finally
+            {
+                if (reader != null)
+                    reader.Close();
+            }
+            return true;
         }
 
         /// <summary>
