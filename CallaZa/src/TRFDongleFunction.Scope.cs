@@ -74,7 +74,7 @@ namespace CallaZa
                     _TRFDongleInfo.SADongleParameter.Figure.StartPosition = 0;
                     // EndPosition is the ceiling of iNum/Scale, 900 for 14400/16; SeriesArraySize
                     // counts both ends, so it becomes 901.
-                    _TRFDongleInfo.SADongleParameter.Figure.EndPosition = (iNum / (_TRFDongleInfo.SADongleParameter.Scope.Scale)) + ((iNum % (_TRFDongleInfo.SADongleParameter.Scope.Scale)) == 0 ? 0 : 1); ;
+                    _TRFDongleInfo.SADongleParameter.Figure.EndPosition = (iNum / (_TRFDongleInfo.SADongleParameter.Scope.Scale)) + ((iNum % (_TRFDongleInfo.SADongleParameter.Scope.Scale)) == 0 ? 0 : 1);
                     _TRFDongleInfo.SADongleParameter.Figure.SeriesArraySize = (_TRFDongleInfo.SADongleParameter.Figure.EndPosition - _TRFDongleInfo.SADongleParameter.Figure.StartPosition + 1);
 
                     // The capture width uses twice the sample count, plus 128 when the count is
@@ -271,7 +271,7 @@ namespace CallaZa
                 {
                     _TRFDongleInfo.SADongleParameter.Scope.Sample = 1024;
                 }
-                _TRFDongleInfo.Protocol.ClockFreq = Convert.ToDouble(_TRFDongleInfo.SADongleParameter.Scope.Deviation) * _TRFDongleInfo.SADongleParameter.Scope.Sample * 4;
+                _TRFDongleInfo.Protocol.ClockFreq = _TRFDongleInfo.SADongleParameter.Scope.Deviation * _TRFDongleInfo.SADongleParameter.Scope.Sample * 4;
             }
             else
             {
@@ -389,7 +389,7 @@ namespace CallaZa
             {
                 _TRFDongleInfo.Protocol.WorkingMode |= (0x40);
             }
-            _TRFDongleInfo.Protocol.ClockFreq = (1d * Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq) / 1000 * 4);
+            _TRFDongleInfo.Protocol.ClockFreq = Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq) / 1000 * 4;
             _TRFDongleInfo.SADongleParameter.Scope.ScopeBand = 0;          //zero span, stable F
 
             _TRFDongleInfo.SADongleParameter.Scope.Sample = 1;

@@ -76,8 +76,8 @@ namespace CallaZa
             if (_TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 0 || _TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 7 ||
                 _TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 6 || _TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 8)
             {
-                _TRFDongleInfo.Protocol.WorkingMode &= (UInt32)(0xFFFFFF08);
-                _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00000001);
+                _TRFDongleInfo.Protocol.WorkingMode &= 0xFFFFFF08;
+                _TRFDongleInfo.Protocol.WorkingMode |= 0x00000001;
                 _TRFDongleInfo.SADongleParameter.SweepTwoToOne.UseSweepTwoToOne = false;
                 // SeriesAmount is 1 here and in modes 2, 3 and 4, and 2 only in the two-sweep mode
                 // below.
@@ -88,8 +88,8 @@ namespace CallaZa
             {
                 // Same mask as above, with bits 0, 4 and 5 set. UseSweepTwoToOne together with two
                 // display series marks the layout that the mode 1 block further down computes.
-                _TRFDongleInfo.Protocol.WorkingMode &= (UInt32)(0xFFFFFF08);
-                _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00000031);
+                _TRFDongleInfo.Protocol.WorkingMode &= 0xFFFFFF08;
+                _TRFDongleInfo.Protocol.WorkingMode |= 0x00000031;
                 _TRFDongleInfo.SADongleParameter.SweepTwoToOne.UseSweepTwoToOne = true;
                 _TRFDongleInfo.SADongleParameter.Figure.SeriesAmount = 2;
             }
@@ -97,8 +97,8 @@ namespace CallaZa
             {
                 // Modes 2 and 3 share the log-sweep flag. The later mode branch tells them apart
                 // by the mode value alone.
-                _TRFDongleInfo.Protocol.WorkingMode &= (UInt32)(0xFFFFFF08);
-                _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00000031);
+                _TRFDongleInfo.Protocol.WorkingMode &= 0xFFFFFF08;
+                _TRFDongleInfo.Protocol.WorkingMode |= 0x00000031;
                 _TRFDongleInfo.SADongleParameter.LogSweep.UseLogSweep = true;
                 _TRFDongleInfo.SADongleParameter.Figure.SeriesAmount = 1;
             }
@@ -106,8 +106,8 @@ namespace CallaZa
             {
                 // Hopping gets the same working-mode bits as modes 1 to 3; only the flag it sets
                 // differs.
-                _TRFDongleInfo.Protocol.WorkingMode &= (UInt32)(0xFFFFFF08);
-                _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00000031);
+                _TRFDongleInfo.Protocol.WorkingMode &= 0xFFFFFF08;
+                _TRFDongleInfo.Protocol.WorkingMode |= 0x00000031;
                 _TRFDongleInfo.SADongleParameter.Hopping.UseHopping = true;
                 _TRFDongleInfo.SADongleParameter.Figure.SeriesAmount = 1;
             }
@@ -115,8 +115,8 @@ namespace CallaZa
             {
                 // Mode 5 keeps only bit 0, like mode 0. It does not touch SeriesAmount, which
                 // keeps whatever value it already had.
-                _TRFDongleInfo.Protocol.WorkingMode &= (UInt32)(0xFFFFFF08);
-                _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00000001);
+                _TRFDongleInfo.Protocol.WorkingMode &= 0xFFFFFF08;
+                _TRFDongleInfo.Protocol.WorkingMode |= 0x00000001;
                 _TRFDongleInfo.SADongleParameter.FreqTime.UseFreqTime = true;
             }
             // StartAttnValue takes the attenuation exactly as requested. The same Attn is
@@ -197,7 +197,7 @@ namespace CallaZa
                         // This path ORs bit 20 into WorkingMode on top of the mode bits set
                         // earlier. ClockDiv stays at the 4 set at the start of the call, and
                         // lClockFreq below relies on that value.
-                        _TRFDongleInfo.Protocol.WorkingMode |= (UInt32)(0x00100000);
+                        _TRFDongleInfo.Protocol.WorkingMode |= 0x00100000;
                         // CombinePoint is 64, and the base Group of 512 is scaled by the span
                         // factor below. AttachmentPoints is 0, so the point sums further down
                         // equal FFTCaculationPoints alone.
@@ -529,7 +529,6 @@ namespace CallaZa
                             _TRFDongleInfo.SADongleParameter.SABaseParameter.useSinCos = true;
                         }
 
-                        _TRFDongleInfo.Protocol.ClockFreq = _TRFDongleInfo.Protocol.ClockFreq / 1;
                         // FFTCaculationPoints is taken from CsiWidth before the FIR branch below
                         // may add 8 to CsiWidth. The FIR extension is therefore not counted here;
                         // it is carried separately as AttachmentPoints.
@@ -1541,7 +1540,7 @@ namespace CallaZa
                 // = √17 × tempRbwLeftRight ≈ 4.12 × it and MinRbw = √0.4 × tempRbwLeftRight ≈ 0.63
                 // × it.
                 double tempIndex = Convert.ToDouble(Convert.ToInt32(FFTNumber[_TRFDongleInfo.SADongleParameter.FreqTime.fftPointsIndex]) / 2) / 1024;
-                double tempRbwMid = tempSpan * rbwP1K / 1;
+                double tempRbwMid = tempSpan * rbwP1K;
                 double tempRbwLeftRight = _TRFDongleInfo.Protocol.ClockFreq * _TRFDongleInfo.SADongleParameter.SABaseParameter.RbwP1k / tempIndex;
                 double tempCoff = tempRbwMid / tempRbwLeftRight * (tempRbwMid / tempRbwLeftRight);
                 // phasePoints = floor(displayPoints × rbwP1K / tempIndex). For example, 1707 ×
@@ -1596,7 +1595,7 @@ namespace CallaZa
             // points outside mode 5, the base is 90 + 12.04 = 102.04 before the later terms.
             if (_TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 5)
             {
-                _TRFDongleInfo.SADongleParameter.SABaseParameter.AmplOffset = 90 + 20 * Math.Log((Double)(_TRFDongleInfo.SADongleParameter.FFTCaculationPoints / 64), 10) + 20 * Math.Log(1.0 / 16, 10) + cwPowerOffest;
+                _TRFDongleInfo.SADongleParameter.SABaseParameter.AmplOffset = 90 + 20 * Math.Log(_TRFDongleInfo.SADongleParameter.FFTCaculationPoints / 64, 10) + 20 * Math.Log(1.0 / 16, 10) + cwPowerOffest;
 
             }
             else
