@@ -153,7 +153,7 @@ namespace CallaZa
         /// The low byte of Protocol.Aux for Aux1Index; no table maps the index, so index i is
         /// byte i.
         /// </summary>
-        private static int getAaux1Value(int index)
+        private static int getAux1Value(int index)
         {
             return index;
         }

@@ -443,22 +443,22 @@ namespace CallaZa
                     }
                     else
                     {
-                        double dMinza, dMaxza;
-                        string stre, stra;
-                        double dDevmin, dDevmax;
+                        double minTimeBase, maxTimeBase;
+                        string minUnit, maxUnit;
+                        double minInUnit, maxInUnit;
                         // Other modes label the entry with its time-base range, using the
                         // TimeBaseMin and TimeBaseMax formulas with Deviation = 2 × Dev;
                         // CenterFreq 2 GHz at i = 0 gives 120/8e7 = 1.5 µs to 131072/8e7 ≈ 1.64
                         // ms.
-                        dMinza = (4 * i + 1) * 120 / (Dev * 2 * 4 * 10);
-                        dMaxza = (1 << 17) / (Dev * 2 * 4 * 10);
+                        minTimeBase = (4 * i + 1) * 120 / (Dev * 2 * 4 * 10);
+                        maxTimeBase = (1 << 17) / (Dev * 2 * 4 * 10);
                         // Each bound is passed to the unit helpers scaled by 1e6, and the returned
                         // value and unit text are joined as min-max.
-                        stre = Unit.UnitConversion.ReturnPerfertUnit(CustomizeButtons.SecondFunctionButtonInfo.Unit.Time, dMinza);
-                        stra = Unit.UnitConversion.ReturnPerfertUnit(CustomizeButtons.SecondFunctionButtonInfo.Unit.Time, dMaxza);
-                        dDevmin = Unit.UnitConversion.ReturnValueWithUnit((dMinza * 1e6), stre);
-                        dDevmax = Unit.UnitConversion.ReturnValueWithUnit((dMaxza * 1e6), stra);
-                        str = dDevmin.ToString("0.##") + stre + "-" + dDevmax.ToString("0.##") + stra;
+                        minUnit = Unit.UnitConversion.ReturnPerfertUnit(CustomizeButtons.SecondFunctionButtonInfo.Unit.Time, minTimeBase);
+                        maxUnit = Unit.UnitConversion.ReturnPerfertUnit(CustomizeButtons.SecondFunctionButtonInfo.Unit.Time, maxTimeBase);
+                        minInUnit = Unit.UnitConversion.ReturnValueWithUnit((minTimeBase * 1e6), minUnit);
+                        maxInUnit = Unit.UnitConversion.ReturnValueWithUnit((maxTimeBase * 1e6), maxUnit);
+                        str = minInUnit.ToString("0.##") + minUnit + "-" + maxInUnit.ToString("0.##") + maxUnit;
                     }
                     _TRFDongleInfo.SADongleParameter.Scope.LowbandDeviationRange.Add(str);
                 }

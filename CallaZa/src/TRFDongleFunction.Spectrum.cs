@@ -823,7 +823,7 @@ namespace CallaZa
                     Int32 spanStart = 0;
                     Int32 spanEnd = 0;
                     Int32 spanContext = 0;
-                    double temp1 = 0;
+                    double spanShare = 0;
                     int Group = 1;
                     int ClockDiv = 1;
                     // Each pass recomputes points, window, clock and RbwCoff from the current
@@ -847,15 +847,15 @@ namespace CallaZa
                         spanStart = _TRFDongleInfo.SADongleParameter.FFTCaculationPoints / Group / 4 + SpanPointsGap;
                         spanEnd = _TRFDongleInfo.SADongleParameter.FFTCaculationPoints / Group * 3 / 4 - SpanPointsGap;
                         spanContext = spanEnd - spanStart;
-                        // temp1 is the span's share of the per-group capture width
+                        // spanShare is the span's share of the per-group capture width
                         // TotalGroup/Group, and the display window shrinks symmetrically to that
                         // share of spanContext. For the 1.6e6 row with a 1e6 span and Group 1,
-                        // temp1 = 1e6/14,080,000 ≈ 0.071. Each side then moves in by 498 × 0.929 /
-                        // 2 ≈ 231, giving positions 494 and 530 after Convert.ToInt32 rounds to
-                        // nearest.
-                        temp1 = Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.SpanFreq) / (Convert.ToDouble( TotalGroup) / Group);
-                        _TRFDongleInfo.SADongleParameter.Figure.StartPosition = Convert.ToInt32(Convert.ToDouble(spanStart) + Convert.ToDouble(spanContext) * (1 - temp1) / 2);
-                        _TRFDongleInfo.SADongleParameter.Figure.EndPosition = Convert.ToInt32(Convert.ToDouble(spanEnd) - Convert.ToDouble(spanContext) * (1 - temp1) / 2);
+                        // spanShare = 1e6/14,080,000 ≈ 0.071. Each side then moves in by
+                        // 498 × 0.929 / 2 ≈ 231, giving positions 494 and 530 after Convert.ToInt32
+                        // rounds to nearest.
+                        spanShare = Convert.ToDouble(_TRFDongleInfo.SADongleParameter.SABaseParameter.SpanFreq) / (Convert.ToDouble( TotalGroup) / Group);
+                        _TRFDongleInfo.SADongleParameter.Figure.StartPosition = Convert.ToInt32(Convert.ToDouble(spanStart) + Convert.ToDouble(spanContext) * (1 - spanShare) / 2);
+                        _TRFDongleInfo.SADongleParameter.Figure.EndPosition = Convert.ToInt32(Convert.ToDouble(spanEnd) - Convert.ToDouble(spanContext) * (1 - spanShare) / 2);
                         _TRFDongleInfo.Protocol.StartFreq = _TRFDongleInfo.SADongleParameter.SABaseParameter.CenterFreq;
                         // ClockFreq is chosen so that spanContext points cover TotalGroup:
                         // TotalGroup × (ClockDiv/4) × Group × N / spanContext / 1000. Continuing
@@ -1216,13 +1216,13 @@ namespace CallaZa
                     // 40.5e9, E is 40 and R = 1/(1 − 0.75) = 4. R is above 1 only when E exceeds
                     // 30.
                     _TRFDongleInfo.SADongleParameter.LogSweep.R = 1 / (1 - 30 / Convert.ToDouble(EndFreq / 1000000000));
-                    // temp2 is log base R of EndFreq/StartFreq, and temp3 is its floor k. EndStep
-                    // = StartFreq × (R^k − R^(k−1)). With start 20e9, end 40.5e9 and R = 4:
+                    // ratioSteps is log base R of EndFreq/StartFreq, and wholeSteps is its floor
+                    // k. EndStep = StartFreq × (R^k − R^(k−1)). With start 20e9, end 40.5e9 and R = 4:
                     // log4(2.025) ≈ 0.51, so k = 0 and EndStep = 20e9 × (1 − 0.25) = 15e9.
-                    double temp1 = Convert.ToDouble(EndFreq) / Convert.ToDouble(StartFreq);
-                    double temp2 = Math.Log10(temp1) / Math.Log10(_TRFDongleInfo.SADongleParameter.LogSweep.R);
-                    double temp3 = Math.Floor(temp2);
-                    _TRFDongleInfo.SADongleParameter.LogSweep.EndStep = StartFreq * (Math.Pow(_TRFDongleInfo.SADongleParameter.LogSweep.R, temp3) - Math.Pow(_TRFDongleInfo.SADongleParameter.LogSweep.R, temp3 - 1));
+                    double freqRatio = Convert.ToDouble(EndFreq) / Convert.ToDouble(StartFreq);
+                    double ratioSteps = Math.Log10(freqRatio) / Math.Log10(_TRFDongleInfo.SADongleParameter.LogSweep.R);
+                    double wholeSteps = Math.Floor(ratioSteps);
+                    _TRFDongleInfo.SADongleParameter.LogSweep.EndStep = StartFreq * (Math.Pow(_TRFDongleInfo.SADongleParameter.LogSweep.R, wholeSteps) - Math.Pow(_TRFDongleInfo.SADongleParameter.LogSweep.R, wholeSteps - 1));
 
 
                     Int32 spanGap = 21; //新增参数
@@ -1617,10 +1617,10 @@ namespace CallaZa
             _TRFDongleInfo.SADongleParameter.SABaseParameter.AmplOffset = _TRFDongleInfo.SADongleParameter.SABaseParameter.AmplOffset - 10 * Math.Log(
                 _TRFDongleInfo.SADongleParameter.SABaseParameter.RbwCoff / (_TRFDongleInfo.SADongleParameter.SABaseParameter.mode == 0 ? _TRFDongleInfo.SADongleParameter.SABaseParameter.RbwCoffDefault : sweepRbwCoffDefault)
             , 10);
-            // Aux packs getAaux1Value(Aux1Index) plus Aux2Index × 256 into 16 bits;
+            // Aux packs getAux1Value(Aux1Index) plus Aux2Index × 256 into 16 bits;
             // Convert.ToUInt16 throws OverflowException for a sum outside 0 to 65535. ClockIndex
             // is copied from the signal-generator section and must fit in a byte.
-            _TRFDongleInfo.Protocol.Aux = Convert.ToUInt16(getAaux1Value(_TRFDongleInfo.SGDongleParameter.SGBaseParameter.Aux1Index) + 256 * _TRFDongleInfo.SGDongleParameter.SGBaseParameter.Aux2Index);
+            _TRFDongleInfo.Protocol.Aux = Convert.ToUInt16(getAux1Value(_TRFDongleInfo.SGDongleParameter.SGBaseParameter.Aux1Index) + 256 * _TRFDongleInfo.SGDongleParameter.SGBaseParameter.Aux2Index);
             _TRFDongleInfo.Protocol.ClockIndex = Convert.ToByte(_TRFDongleInfo.SGDongleParameter.SGBaseParameter.clockIndex);
             // Pulse triggering ORs bit 25 into WorkingMode after all other changes, so the
             // low-byte masking done at the start of the call never clears it.

@@ -83,33 +83,33 @@ namespace CallaZa
         /// </summary>
         public static void setCalFreqRef()
         {
-            int ii = 0;
+            int index = 0;
             // Steps 0, 5e9, up to 30e9, giving 7 entries, with the first one replaced by 1e9
             // instead of 0.
             for (ulong i = 0; i < 35000000000; i += 5000000000)
             {
                 if (i == 0)
-                    calFreqRef[ii++] = 1000000000;
+                    calFreqRef[index++] = 1000000000;
                 else
-                    calFreqRef[ii++] = i;
+                    calFreqRef[index++] = i;
             }
             // The grid is ascending only when lowlowbandThres lies between the 30e9 and 40e9
             // entries, and getCalData's search depends on that order.
-            calFreqRef[ii++] = lowlowbandThres;
-            calFreqRef[ii++] = 40000000000;
+            calFreqRef[index++] = lowlowbandThres;
+            calFreqRef[index++] = 40000000000;
             // Adds 50e9, 75e9, up to and including 200e9, which is 7 entries.
             for (ulong i = 50000000000; i <= 200000000000; i += 25000000000)
             {
-                calFreqRef[ii++] = i;
+                calFreqRef[index++] = i;
             }
             // The loop adds before storing, so 200e9 is not written twice; it adds 300e9 up to
             // 6400e9, which is 62 entries.
-            ulong ff = 200000000000;
+            ulong freq = 200000000000;
             do
             {
-                ff += 100000000000;
-                calFreqRef[ii++] = ff;
-            } while (ff < 6400000000000);
+                freq += 100000000000;
+                calFreqRef[index++] = freq;
+            } while (freq < 6400000000000);
         }
 
         /// <summary>
@@ -316,12 +316,12 @@ namespace CallaZa
 
             // DataRate and pf are not set in this method, so the clock values come from whatever
             // the record already holds; the sixth tuple item is unused.
-            Tuple<double, int, int, int, int, int> tt = Demodulation.getDemodulationClock(_TRFDongleInfo.SADongleParameter.SADemodulation.DataRate, _TRFDongleInfo.SADongleParameter.SADemodulation.pf);
-            _TRFDongleInfo.SADongleParameter.SADemodulation.Clock = tt.Item1;
-            _TRFDongleInfo.SADongleParameter.SADemodulation.ClockDiv = tt.Item2;
-            _TRFDongleInfo.SADongleParameter.SADemodulation.CsiWidth = tt.Item3;
-            _TRFDongleInfo.SADongleParameter.SADemodulation.Symbol = tt.Item4;
-            _TRFDongleInfo.SADongleParameter.SADemodulation.Decrease = tt.Item5;
+            Tuple<double, int, int, int, int, int> demodClock = Demodulation.getDemodulationClock(_TRFDongleInfo.SADongleParameter.SADemodulation.DataRate, _TRFDongleInfo.SADongleParameter.SADemodulation.pf);
+            _TRFDongleInfo.SADongleParameter.SADemodulation.Clock = demodClock.Item1;
+            _TRFDongleInfo.SADongleParameter.SADemodulation.ClockDiv = demodClock.Item2;
+            _TRFDongleInfo.SADongleParameter.SADemodulation.CsiWidth = demodClock.Item3;
+            _TRFDongleInfo.SADongleParameter.SADemodulation.Symbol = demodClock.Item4;
+            _TRFDongleInfo.SADongleParameter.SADemodulation.Decrease = demodClock.Item5;
             _TRFDongleInfo.SADongleParameter.SADemodulation.CalSpan = 992;
             _TRFDongleInfo.SADongleParameter.SADemodulation.Fir.FirEnable = true;
             _TRFDongleInfo.SADongleParameter.SADemodulation.Fir.mode = 0;
