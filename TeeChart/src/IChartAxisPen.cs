@@ -16,7 +16,7 @@ namespace TeeChart
     /// with a base interface are declared again here; keep the current order, because slot position
     /// follows declaration order.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1040), Guid("84cc5df7-d92c-411f-bf1b-ff1b0c053f08")]
+    [ComImport, TypeLibType(0x1040), Guid("84cc5df7-d92c-411f-bf1b-ff1b0c053f08")]
     public interface IChartAxisPen : IPen
     {
         /// <summary>

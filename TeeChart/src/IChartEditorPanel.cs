@@ -8,7 +8,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("5a486910-c8b0-432b-b374-abd125471d91"), TypeLibType((short) 0x1050)]
+    [ComImport, Guid("5a486910-c8b0-432b-b374-abd125471d91"), TypeLibType(0x1050)]
     public interface IChartEditorPanel : ITeeLinked
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]

@@ -11,7 +11,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("a7f9d92b-d0ca-4b75-8f57-ba8b859ee660"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("a7f9d92b-d0ca-4b75-8f57-ba8b859ee660"), TypeLibType(0x1040)]
     public interface IChartFont
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("f47693f2-77de-4da8-8377-e2d00a86f2a7"), TypeLibType((short) 0x1050), ComImport]
+    [Guid("f47693f2-77de-4da8-8377-e2d00a86f2a7"), TypeLibType(0x1050), ComImport]
     public interface IChartGrid : ITeeLinked
     {
         [DispId(-552), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -8,7 +8,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("6efeb88e-086f-456e-b25d-c9fd1146c147"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("6efeb88e-086f-456e-b25d-c9fd1146c147"), TypeLibType(0x1040), ComImport]
     public interface IChartGridCols
     {
         [DispId(2)]
@@ -22,6 +22,6 @@ namespace TeeChart
         /// .NET languages and to reflection.
         /// </summary>
         [IndexerName("Widths"), DispId(4)]
-        int this[[In] int Index] { [TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] get; [DispId(4), TypeLibFunc((short) 0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In] set; }
+        int this[[In] int Index] { [TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] get; [DispId(4), TypeLibFunc(0x40), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)][param: In] set; }
     }
 }

@@ -7,7 +7,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, Guid("9b05c936-8915-4f46-9293-551417b32e58"), InterfaceType((short) 2), TypeLibType((short) 0x1000)]
+    [ComImport, Guid("9b05c936-8915-4f46-9293-551417b32e58"), InterfaceType(2), TypeLibType(0x1000)]
     public interface IChartGridEvents
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -8,7 +8,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("9836add3-5ed1-4394-bd5f-4dfc1445475b"), TypeLibType((short) 0x1040), ComImport]
+    [Guid("9836add3-5ed1-4394-bd5f-4dfc1445475b"), TypeLibType(0x1040), ComImport]
     public interface IChartGridRows
     {
         [DispId(14)]

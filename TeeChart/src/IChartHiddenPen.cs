@@ -14,7 +14,7 @@ namespace TeeChart
     /// Members are declared again in a fixed order because this COM import interface's vtable comes
     /// only from its own declarations; reordering them would call the wrong slots.
     /// </summary>
-    [TypeLibType((short) 0x1040), Guid("f2dd0f5f-1e6f-493c-87af-02ed0d228b3a"), ComImport]
+    [TypeLibType(0x1040), Guid("f2dd0f5f-1e6f-493c-87af-02ed0d228b3a"), ComImport]
     public interface IChartHiddenPen : IPen
     {
         [DispId(1), ComAliasName("stdole.OLE_COLOR")]

@@ -8,7 +8,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [TypeLibType((short) 0x1040), ComImport, Guid("f81057f8-f2d4-4125-95dc-36e1116f6d40")]
+    [TypeLibType(0x1040), ComImport, Guid("f81057f8-f2d4-4125-95dc-36e1116f6d40")]
     public interface IChartImageTool : ICustomToolSeries
     {
         /// <summary>

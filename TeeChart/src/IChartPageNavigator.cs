@@ -8,7 +8,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [Guid("187a1659-5e9d-4f99-a920-0701f0199c13"), ComImport, TypeLibType((short) 0x1050)]
+    [Guid("187a1659-5e9d-4f99-a920-0701f0199c13"), ComImport, TypeLibType(0x1050)]
     public interface IChartPageNavigator : ITeeLinked
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]

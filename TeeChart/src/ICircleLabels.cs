@@ -9,7 +9,7 @@ namespace TeeChart
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [TypeLibType((short) 0x1040), ComImport, Guid("9171a5ba-c17e-4472-8585-87cadea6a3a5")]
+    [TypeLibType(0x1040), ComImport, Guid("9171a5ba-c17e-4472-8585-87cadea6a3a5")]
     public interface ICircleLabels
     {
         [DispId(1)]

@@ -18,7 +18,7 @@ namespace TeeChart {
     /// ICustomToolAxis members come from the base declaration.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("D5AD136F-29A9-4BF2-96F9-D79414D3B369")]
     public interface IGridBandTool : ICustomToolAxis {
         
@@ -92,7 +92,7 @@ namespace TeeChart {
     /// reachable through a reference of this type.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("F8C384ED-B661-4CC5-BB9F-8C506D8B6A09")]
     public interface IGridTransposeTool {
         
@@ -128,7 +128,7 @@ namespace TeeChart {
     /// calls, so reordering or inserting members would send calls to the wrong native method.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("585EF2DC-4645-40C3-AC68-A569978F12EB")]
     public interface IHTMLExport : IDataExport {
         
@@ -266,7 +266,7 @@ namespace TeeChart {
     /// interface's brushes and pens.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("615C007A-5CA3-4580-A495-1EC755E33C26")]
     public interface IHighLowLineSeries : IBaseHighLowSeries {
         
@@ -347,7 +347,7 @@ namespace TeeChart {
     /// sit at low DispIds 2 to 9.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("8BC26020-385F-4CB4-BDD5-B8665B29532D")]
     public interface IHighLowSeries : IBaseHighLowSeries {
         
@@ -451,7 +451,7 @@ namespace TeeChart {
     /// Declares no base interface and exposes only two settings, both readable and writable.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("BF8FB65B-E0FF-4BF1-A2D3-7FCB9AF09F73")]
     public interface IHistogramFunction {
         
@@ -491,7 +491,7 @@ namespace TeeChart {
     /// through a reference of this type.
     /// </summary>
     [System.Runtime.InteropServices.ComImportAttribute()]
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4160)))]
+    [System.Runtime.InteropServices.TypeLibTypeAttribute(4160)]
     [System.Runtime.InteropServices.GuidAttribute("FD061005-C104-46F2-BCCA-DC854395495F")]
     public interface IHistogramSeries {
         
